@@ -1,0 +1,198 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Exit button in the top-left corner, shown and active only after gui_s sets start to 1.
+/// </summary>
+[Serializable]
+public class button_exit_gp_s : MonoBehaviour
+{
+
+	public Texture2D button_image;
+	[HideInInspector]
+	public float touch_x;
+	[HideInInspector]
+	public float touch_y;
+	[HideInInspector]
+	public float width;
+	[HideInInspector]
+	public float height;
+	[HideInInspector]
+	public float mask_width;
+	[HideInInspector]
+	public float mask_height;
+	[HideInInspector]
+	public float x;
+	[HideInInspector]
+	public float y;
+	[HideInInspector]
+	public float mask_x;
+	[HideInInspector]
+	public float mask_y;
+	private float scale = 0.01F;
+	private float test_x;
+	private float test_y;
+	private float test_width;
+	private float test_height;
+	private int time;
+	private int i;
+	private float mouse_x;
+	private float mouse_y;
+	private int activate;
+	private int first_eff;
+	private gui_s gui_s;
+
+
+
+	void Start()
+	{
+		// Needs an object named "gui" carrying gui_s, or every callback below throws.
+		this.gui_s=(gui_s) GameObject.Find("gui").GetComponent("gui_s");
+		x=0;
+		y=0;
+		width=Screen.width*0.1479999F;
+		height=Screen.height*0.2380001F;
+
+		mask_width=width;
+		mask_height=height;
+		mask_x=x;
+		mask_y=y;
+		if(mask_width!=width)
+		{
+			float a=mask_width-width;
+			mask_x-=(a/2);
+		}
+		if(mask_height!=height)
+		{
+			float a=mask_height-height;
+			mask_y-=(a/2);
+		}
+	}
+
+
+
+
+
+	void Update ()
+	{
+		// Before the game starts, input, animation and drawing are all frozen, so the pop-in
+		// begins only at start.
+		if(this.gui_s.start==1)
+		if(first_eff>10)
+		{
+			if(time<5)
+				time++;
+			if(time==5)
+			{
+				mouse_x=Input.mousePosition.x;
+				mouse_y=Screen.height-Input.mousePosition.y;
+				if(Input.touchCount>0)
+				{
+					if(Input.GetTouch(0).phase==TouchPhase.Began)
+					activate=1;
+				}
+				else
+				{
+					// With no touches the scale snaps to 1, which can cut the pop-in short.
+					scale=1;
+				}
+
+
+
+
+
+
+				if(activate==1)
+				{
+					for(i=0;i<Input.touchCount;i++)
+					{
+						touch_x=Input.GetTouch(i).position.x;
+						touch_y=Screen.height-Input.GetTouch(i).position.y;
+						// Strict comparisons: a touch exactly on the mask edge does not count.
+						if(!(touch_x<=mask_x)&&!(touch_x>=mask_x+mask_width)&&!(touch_y<=mask_y)&&!(touch_y>=mask_y+mask_height))
+						{
+							scale=1.1F;
+							print("pressed");
+							if(Input.GetTouch(i).phase==TouchPhase.Began)
+								press();
+		
+						}
+		
+						
+		
+					}
+				}
+
+
+
+
+
+
+
+
+
+				//на мобильной платформе нижние скобочки прячем
+				if(Application.platform==RuntimePlatform.WindowsPlayer||Application.platform==RuntimePlatform.WindowsEditor)
+				{
+		
+					if(Screen.height-Input.mousePosition.y>y)
+					if(Screen.height-Input.mousePosition.y<y+height)
+					if(Input.mousePosition.x>x)
+					if(Input.mousePosition.x<x+width)
+					{
+						scale=1.05F;
+						if(Input.GetMouseButton(0))
+							scale=1.1F;
+							if(Input.GetMouseButtonDown(0))
+								press();
+		
+					 
+						// Keeps the hover scale; otherwise the reset below would undo it.
+						return;
+					}
+					scale=1;
+				}
+			}
+		}
+	}
+
+
+
+
+	void FixedUpdate()
+	{
+		if(this.gui_s.start==1)
+		{
+		if(first_eff<11)
+			first_eff++;
+		// +0.1 per fixed step: 0.01 reaches 1.01 after 10 steps.
+		if(scale<1)
+			scale+=0.1F;
+		
+	}
+		}
+
+
+
+
+
+	void OnGUI()
+	{
+		if(this.gui_s.start==1)
+		{
+		GUIUtility.ScaleAroundPivot(new Vector2( scale,scale ), new Vector2( x+width/2, y+height/2) );
+		GUI.DrawTexture(new Rect(x,y,width,height),button_image);
+		}
+	}
+
+
+
+
+
+	public virtual void press()
+	{
+		Application.LoadLevel("scene_menu");
+	}
+
+
+}
