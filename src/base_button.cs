@@ -41,11 +41,10 @@ public class base_button : MonoBehaviour {
 	}
 	public virtual void Start() {
 		
-		// Centres using width and height before they are set below, so it uses their old values.
-		x = Screen.width/2 - width/2;
-		y = Screen.height/2 - height/2;
 		width = Screen.width/5;
 		height = Screen.height/8;
+		x = Screen.width/2 - width/2;
+		y = Screen.height/2 - height/2;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;

@@ -112,7 +112,7 @@ public class witch_s : MonoBehaviour
 				// After step 200 add_x eases toward +8, pushing the witch right of the camera.
 				add_x -= (add_x - 8) / 30;
 				// Closing 1/60 of the gap toward 5 units below the camera, so the witch descends.
-				num6 = (vector6 = transform.position).y - (my_camera.transform.position.y - 5 - transform.position.y) / 60;
+				num6 = (vector6 = transform.position).y + (my_camera.transform.position.y - 5 - transform.position.y) / 60;
 				vector6.y = num6;
 				transform.position = vector6;
 			}
