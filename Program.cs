@@ -31,15 +31,17 @@ public static class Program {
 			case "touch": Input.touches.Add(new Touch { position = new Vector2(float.Parse(words[1]), Screen.height - float.Parse(words[2])), phase = TouchPhase.Began }); Engine.play(1); break;
 			case "tilt": Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0); break;
 			case "key":
+				int frames = words.Length > 2 ? int.Parse(words[2]) : 1;
 				Input.keys.UnionWith(words[1].Split('+'));
 				Input.keys_down.UnionWith(Input.keys);
-				Engine.play(words.Length > 2 ? int.Parse(words[2]) : 1);
+				Engine.play(frames);
 				Input.keys.Clear();
 				break;
 			case "tap": find(words[1]).components.OfType<MonoBehaviour>().ToList().ForEach(b => Engine.run(b, "OnMouseDown")); Engine.play(1); break;
 			case "add":
 				var type = typeof(Program).Assembly.GetType(words[1]) ?? throw new ArgumentException("no component " + words[1]);
-				fill((GameObject.Find(words.Length > 2 ? words[2] : words[1]) ?? new GameObject(words.Length > 2 ? words[2] : words[1])).AddComponent(type));
+				var name = words.Length > 2 ? words[2] : words[1];
+				fill((GameObject.Find(name) ?? new GameObject(name)).AddComponent(type));
 				break;
 			case "send": find(words[1]).SendMessage(words[2]); break;
 			case "show": show(); break;
