@@ -35,12 +35,9 @@ public abstract class game_test {
 	}
 
 	// Plays frames until done holds, at most the given number.
-	protected string until(Func<bool> done, int frames = 4000) {
-		int played = 0;
-		var printed = "";
-		for (; !done() && played < frames; played++) printed += run("wait 1");
+	protected void until(Func<bool> done, int frames = 4000) {
+		for (int played = 0; !done() && played < frames; played++) run("wait 1");
 		Assert.True(done(), "not reached in " + frames + " frames");
-		return printed;
 	}
 
 	protected static T get<T>(string name) where T : Component {

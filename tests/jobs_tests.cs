@@ -126,8 +126,13 @@ public class jobs_tests : game_test {
 		Assert.True(get<head_s>("head_base(Clone)").speed > 0);
 		Assert.Null(GameObject.Find("info_text"));
 		foreach (var part in new[] { "part_arm(Clone)", "part_legs(Clone)", "part_body(Clone)" }) Assert.NotNull(GameObject.Find(part));
+		var body = GameObject.Find("part_body(Clone)").transform;
+		var turned = body.rotation;
 		run("wait 1");
+		Assert.NotEqual(turned, body.rotation);
 		Assert.False(drawn("lever") || drawn("back_lever"));
+		run("wait 100");
+		Assert.Null(GameObject.Find("part_body(Clone)"));
 	}
 
 	[Fact]
