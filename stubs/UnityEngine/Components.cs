@@ -12,7 +12,7 @@ namespace UnityEngine {
 	public class Material {
 		public int renderQueue;
 		public Vector2 mainTextureOffset;
-		public readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
 		public void SetColor(string property, Color color) {
 			colors[property] = color;
