@@ -84,9 +84,7 @@ public static class Program {
 		add<button_play_s>(obj("button_play"));
 		add<button_exit_s>(obj("button_exit"));
 		add<button_destroy_s>(obj("button_destroy"));
-		var button_sound = obj("button_sound");
-		button_sound.AddComponent<AudioSource>();
-		add<button_sound_s>(button_sound);
+		add<button_sound_s>(sound(obj("button_sound"), null));
 		add<cubes_ad_s>(obj("cubes_ad"));
 		add<music_by_s>(obj("music_by"));
 		add<ad_service>(obj("ad_controller"));

@@ -59,7 +59,8 @@ namespace UnityEngine {
 		}
 
 		static void phase(string callback) {
-			for (var waiting = behaviours().Where(b => !b.started).ToList(); waiting.Count > 0; waiting = behaviours().Where(b => !b.started).ToList())
+			List<MonoBehaviour> waiting;
+			while ((waiting = behaviours().Where(b => !b.started).ToList()).Count > 0)
 				foreach (var b in waiting) {
 					b.started = true;
 					run(b, "Start");
@@ -102,7 +103,7 @@ namespace UnityEngine {
 		internal static GameObject instantiate(GameObject original, Vector3 position, Quaternion rotation) {
 			var copies = new Dictionary<object, object>();
 			var copy = copy_tree(original, null, copies);
-			foreach (var pair in copies.ToList())
+			foreach (var pair in copies)
 				if (pair.Key is Component c) copy_fields(c, (Component)pair.Value, copies);
 			copy.name = original.name + "(Clone)";
 			copy.transform.position = position;
