@@ -55,9 +55,9 @@ public abstract class game_test {
 		Assert.Equal(1, get<gui_s>("gui").start);
 	}
 
-	// Holds the lever against the zombie's lean, as a player does, until it breaks.
-	protected void steer() {
-		for (gg_s gg; (gg = get<gg_s>("gg")) != null;) run($"mouse {Math.Clamp(230 + 10 * gg.curr_angle, 100, 360)} 400", "wait 1");
+	// Holds the lever against the zombie's lean, as a player does, until it breaks or for the frames given.
+	protected void steer(int frames = int.MaxValue) {
+		for (gg_s gg; frames-- > 0 && (gg = get<gg_s>("gg")) != null;) run($"mouse {Math.Clamp(230 + 10 * gg.curr_angle, 100, 360)} 400", "wait 1");
 	}
 
 	// A whole throw, played as it comes, until the head is at rest.

@@ -240,8 +240,7 @@ public class jobs_tests : game_test {
 		float metres = Mathf.Round(head.transform.position.x) - 100;
 		run("wait 20", "click 585 430", "wait 1");
 		Assert.Null(GameObject.Find("head_base(Clone)"));
-		var marker = GameObject.Find("old_head(Clone)").transform.children[0].gameObject;
-		Assert.Equal("Head №: 1\n" + metres + " m", ((TextMesh)marker.GetComponent(typeof(TextMesh))).text);
+		Assert.Equal("Head №: 1\n" + metres + " m", text(GameObject.Find("old_head(Clone)")));
 	}
 
 	[Fact]

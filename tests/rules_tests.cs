@@ -76,7 +76,7 @@ public class rules_tests : game_test {
 		start_play("music", "0");
 		run("wait 101");
 		var gg = get<gg_s>("gg");
-		for (int i = 0; i < 200; i++) run($"mouse {System.Math.Clamp(230 + 10 * gg.curr_angle, 100, 360)} 400", "wait 1");
+		steer(200);
 		Assert.True(gg.speed > 60);
 		run("mouse 230 400");
 		foreach (var (tilt, clamp) in new[] { ("tilt 50 -1", 110), ("tilt 50 1", -110) }) {
