@@ -148,8 +148,9 @@ public class button_sound_s : MonoBehaviour
 
         }
 
-        // Unlike the other buttons, mouse input is read on every platform except Android.
-        if ((Application.platform != RuntimePlatform.Android))
+        // Unlike the other buttons, mouse input is read on every platform except Android,
+        // but not while touches are down, so a touch reported as a click toggles only once.
+        if ((Application.platform != RuntimePlatform.Android) && (Input.touchCount == 0))
         {
             if ((((!((Screen.height - Input.mousePosition.y) <= y) && !((Screen.height - Input.mousePosition.y) >= (y + height))) && !(Input.mousePosition.x <= x)) && !(Input.mousePosition.x >= (x + width))))
             {

@@ -186,8 +186,8 @@ public class head_s : MonoBehaviour {
 	public virtual void OnGUI() {
 		if (speed == 0) {
 			GUI.DrawTexture( new Rect( board_x, board_y, board_width, board_height ), board_image);
-			GUI.Label( new Rect( board_x + 2, board_y + 2, board_width, board_height ), "\n"+result_status[curr_m]+"!\n"+result.ToString()+" m", font_shadow );
-			GUI.Label( new Rect( board_x, board_y, board_width, board_height ), "\n"+result_status[curr_m]+"!\n"+result.ToString()+" m", font );
+			GUI.Label( new Rect( board_x + 2, board_y + 2, board_width, board_height ), "\n"+result_status[curr_m]+"\n"+result.ToString()+" m", font_shadow );
+			GUI.Label( new Rect( board_x, board_y, board_width, board_height ), "\n"+result_status[curr_m]+"\n"+result.ToString()+" m", font );
 
 		}
 	}

@@ -24,7 +24,7 @@ public class rules_tests : game_test {
 			scene1();
 			launch(x, -0.5f, 0);
 			run("wait 1");
-			Assert.Contains(Engine.draws, d => d.name == "label \"\n" + status + "!\n" + (x - 100) + " m\"");
+			Assert.Contains(Engine.draws, d => d.name == "label \"\n" + status + "\n" + (x - 100) + " m\"");
 		}
 	}
 
